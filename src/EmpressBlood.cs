@@ -37,7 +37,7 @@ public class EmpressBlood : BaseUnityPlugin
         // draw; it runs at least once and at most three times.
         for(int i=0;i<Random.Range(1,4);i++)
         {
-            Vector3 rayDir = (direction * 1f + Random.insideUnitSphere).normalized;
+            Vector3 rayDir = (direction + Random.insideUnitSphere).normalized;
             if(Physics.Raycast(position, rayDir, out RaycastHit hit, 5f, -1, QueryTriggerInteraction.Ignore))
             {
                 CreateDecal(hit);
