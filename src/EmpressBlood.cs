@@ -58,8 +58,7 @@ public class EmpressBlood : BaseUnityPlugin
         decal.transform.rotation = Quaternion.LookRotation(-hit.normal);
         decal.transform.Rotate(0,0,Random.Range(0,360));
         decal.transform.localScale = Vector3.one*Random.Range(0.3f,1.2f);
-        var rend = decal.GetComponent<MeshRenderer>();
-        rend.material = bloodMaterial;
+        decal.GetComponent<MeshRenderer>().material = bloodMaterial;
     }
 
     public static class BloodPatches
