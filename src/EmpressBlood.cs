@@ -15,7 +15,7 @@ public class EmpressBlood : BaseUnityPlugin
         for(int j=0;j<64;j++)
         {
             float dist = Vector2.Distance(new Vector2(i,j), new Vector2(32,32));
-            // The jittered radius, 16 to 32 pixels per texel, gives the blot a ragged edge.
+            // The radius, jittered between 16 and 32 pixels at each texel, gives the blot a ragged edge.
             if(dist < 24+ Random.Range(-8f,8f))
                 bloodTexture.SetPixel(i,j,new Color(0.6f,0,0,Random.Range(0.8f,1)));
             else bloodTexture.SetPixel(i,j,Color.clear);
